@@ -566,10 +566,10 @@ namespace VersionViewer
 							Charset = StringTable.GetString67()
 						}.ToString();
 
-						var        connection = new FbConnection(connectionString);
+						using var  connection = new FbConnection(connectionString);
 						connection.Open();
-						var        command    = new FbCommand(StringTable.GetString68(), connection);
-						var        dr         = command.ExecuteReader();
+						using var  command    = new FbCommand(StringTable.GetString68(), connection);
+						using var  dr         = command.ExecuteReader();
 						dr.Read();
 						// The raw first column is passed through this regex before it is stored,
 						// so the DB side is compared in the same normalised form the label shows.
@@ -587,6 +587,8 @@ namespace VersionViewer
 					}
 					catch
 					{
+						// The using lines have closed the connection into the pool; clear it so the file is released.
+						FbConnection.ClearAllPools();
 						MessageBox.Show(StringTable.GetString73() + strDBFileFullPath + StringTable.GetString74() + strDBFileName + StringTable.GetString75(), StringTable.GetString76() + strDBFileName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						strVersionFromDB        = StringTable.GetString28();
 						txtVersionInDB.Text     = strVersionFromDB;
@@ -633,10 +635,10 @@ namespace VersionViewer
 						Charset = StringTable.GetString67()
 					}.ToString();
 
-					var        connection = new FbConnection(connectionString);
+					using var  connection = new FbConnection(connectionString);
 					connection.Open();
-					var        command    = new FbCommand(StringTable.GetString68(), connection);
-					var        dr         = command.ExecuteReader();
+					using var  command    = new FbCommand(StringTable.GetString68(), connection);
+					using var  dr         = command.ExecuteReader();
 					dr.Read();
 					strVersionFromDB = Regex.Replace(dr[0].ToString(), StringTable.GetString69(), StringTable.GetString70());
 					txtVersionInDB.Text      = strVersionFromDB;
@@ -650,6 +652,7 @@ namespace VersionViewer
 				}
 				catch
 				{
+					FbConnection.ClearAllPools();
 					MessageBox.Show(StringTable.GetString73() + strDBFileFullPath + StringTable.GetString74() + strDBFileName + StringTable.GetString75(), StringTable.GetString76() + strDBFileName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					strVersionFromDB        = StringTable.GetString28();
 					txtVersionInDB.Text     = strVersionFromDB;
@@ -783,10 +786,10 @@ namespace VersionViewer
 							Charset = StringTable.GetString67()
 						}.ToString();
 
-						var        connection = new FbConnection(connectionString);
+						using var  connection = new FbConnection(connectionString);
 						connection.Open();
-						var        command    = new FbCommand(StringTable.GetString68(), connection);
-						var        dr         = command.ExecuteReader();
+						using var  command    = new FbCommand(StringTable.GetString68(), connection);
+						using var  dr         = command.ExecuteReader();
 						dr.Read();
 						strVersionFromDB = Regex.Replace(dr[0].ToString(), StringTable.GetString69(), StringTable.GetString70());
 						txtVersionInDB.Text      = strVersionFromDB;
@@ -799,6 +802,7 @@ namespace VersionViewer
 					}
 					catch
 					{
+						FbConnection.ClearAllPools();
 						MessageBox.Show(StringTable.GetString73() + strDBFileFullPath + StringTable.GetString74() + strDBFileName + StringTable.GetString75(), StringTable.GetString76() + strDBFileName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						strVersionFromDB        = StringTable.GetString28();
 						txtVersionInDB.Text     = strVersionFromDB;
