@@ -482,6 +482,7 @@ namespace VersionViewer
 
 					//終了メソッド
 					Close();
+					return;
 				}
 			}
 
