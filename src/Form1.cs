@@ -357,12 +357,12 @@ namespace VersionViewer
 				xmlEncodedConf                 = ConfigLoader.GetConfAsXmlStruct(strConfFileFullPath);
 				if (xmlEncodedConf != null)
 				{
+					strVersionFromConf = StringTable.GetString28();
 					//バージョンノードを見つけてきて
 					foreach (XmlNode node in xmlEncodedConf.DocumentElement)
 					{
 						// Only the first direct child of the root with this name is used. If none
-						// exists, strVersionFromConf keeps whatever value it held before, not the
-						// placeholder.
+						// exists, strVersionFromConf stays the placeholder.
 						if (node.Name == StringTable.GetString23())
 						{
 							strVersionFromConf = node.InnerText;
@@ -737,11 +737,12 @@ namespace VersionViewer
 					xmlEncodedConf                 = ConfigLoader.GetConfAsXmlStruct(strConfFileFullPath);
 					if (xmlEncodedConf != null)
 					{
+						strVersionFromConf = StringTable.GetString28();
 						//バージョンノードを見つけてきて
 						foreach (XmlNode node in xmlEncodedConf.DocumentElement)
 						{
 							// This is the same first-match lookup as the dialog path; a config
-							// without this node keeps the previous version value.
+							// without this node leaves the placeholder.
 							if (node.Name == StringTable.GetString23())
 							{
 								strVersionFromConf = node.InnerText;
