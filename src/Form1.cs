@@ -682,7 +682,7 @@ namespace VersionViewer
 		/// </summary>
 		private void EVGButtonClick3(object sender, EventArgs e)
 		{
-			var frmDBS = new DBSettingsDialog();
+			using var frmDBS = new DBSettingsDialog();
 			frmDBS.ShowDialog();
 		}
 
