@@ -19,8 +19,8 @@ namespace VersionViewer
 		private System.Windows.Forms.Label txtConfigFile;
 		private System.Windows.Forms.Label txtVersionInConf;
 		private System.Windows.Forms.Label lblVersionInConf;
-		private System.Windows.Forms.Button btnChooseConfFile;
 		private System.Windows.Forms.Button btnViewConfFile;
+		private System.Windows.Forms.Button btnChooseConfFile;
 		private System.Windows.Forms.GroupBox gbControl;
 		private System.Windows.Forms.Button btnDBSettings;
 		private System.Windows.Forms.Button btnChooseDBFile;
@@ -84,8 +84,8 @@ namespace VersionViewer
 			this.lblDescription = new System.Windows.Forms.Label();
 			this.lblFilePathOfConf = new System.Windows.Forms.Label();
 			this.gbDBInfo = new System.Windows.Forms.GroupBox();
-			this.btnChooseConfFile = new System.Windows.Forms.Button();
 			this.btnViewConfFile = new System.Windows.Forms.Button();
+			this.btnChooseConfFile = new System.Windows.Forms.Button();
 			this.txtConfigFile = new System.Windows.Forms.Label();
 			this.txtVersionInConf = new System.Windows.Forms.Label();
 			this.lblVersionInConf = new System.Windows.Forms.Label();
@@ -149,8 +149,8 @@ namespace VersionViewer
 			// 
 			// gbDBInfo
 			// 
-			this.gbDBInfo.Controls.Add(this.btnChooseConfFile);
 			this.gbDBInfo.Controls.Add(this.btnViewConfFile);
+			this.gbDBInfo.Controls.Add(this.btnChooseConfFile);
 			this.gbDBInfo.Controls.Add(this.txtConfigFile);
 			this.gbDBInfo.Controls.Add(this.txtVersionInConf);
 			this.gbDBInfo.Controls.Add(this.lblVersionInConf);
@@ -161,26 +161,26 @@ namespace VersionViewer
 			this.gbDBInfo.TabStop = false;
 			this.gbDBInfo.Text = StringTable.GetString85();
 			// 
-			// btnChooseConfFile
-			// 
-			this.btnChooseConfFile.Image = StatusImages.GetViewConfImage();
-			this.btnChooseConfFile.Location = new System.Drawing.Point(184, 56);
-			this.btnChooseConfFile.Name = StringTable.GetString86();
-			this.btnChooseConfFile.Size = new System.Drawing.Size(24, 24);
-			this.btnChooseConfFile.TabIndex = 6;
-			this.btnChooseConfFile.UseVisualStyleBackColor = true;
-			this.btnChooseConfFile.Click += new System.EventHandler(this.EVGBtnSyutokuClick);
-			// 
 			// btnViewConfFile
 			// 
-			this.btnViewConfFile.Location = new System.Drawing.Point(8, 56);
-			this.btnViewConfFile.Name = StringTable.GetString87();
-			this.btnViewConfFile.Size = new System.Drawing.Size(168, 24);
-			this.btnViewConfFile.TabIndex = 5;
-			this.btnViewConfFile.Text = StringTable.GetString88();
-			this.btnViewConfFile.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.btnViewConfFile.Image = StatusImages.GetViewConfImage();
+			this.btnViewConfFile.Location = new System.Drawing.Point(184, 56);
+			this.btnViewConfFile.Name = StringTable.GetString86();
+			this.btnViewConfFile.Size = new System.Drawing.Size(24, 24);
+			this.btnViewConfFile.TabIndex = 6;
 			this.btnViewConfFile.UseVisualStyleBackColor = true;
 			this.btnViewConfFile.Click += new System.EventHandler(this.btnViewConfFile_Click);
+			// 
+			// btnChooseConfFile
+			// 
+			this.btnChooseConfFile.Location = new System.Drawing.Point(8, 56);
+			this.btnChooseConfFile.Name = StringTable.GetString87();
+			this.btnChooseConfFile.Size = new System.Drawing.Size(168, 24);
+			this.btnChooseConfFile.TabIndex = 5;
+			this.btnChooseConfFile.Text = StringTable.GetString88();
+			this.btnChooseConfFile.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.btnChooseConfFile.UseVisualStyleBackColor = true;
+			this.btnChooseConfFile.Click += new System.EventHandler(this.btnChooseConfFile_Click);
 			// 
 			// txtConfigFile
 			// 
@@ -229,7 +229,7 @@ namespace VersionViewer
 			this.btnDBSettings.Size = new System.Drawing.Size(24, 24);
 			this.btnDBSettings.TabIndex = 6;
 			this.btnDBSettings.UseVisualStyleBackColor = true;
-			this.btnDBSettings.Click += new System.EventHandler(this.EVGButtonClick3);
+			this.btnDBSettings.Click += new System.EventHandler(this.btnDBSettings_Click);
 			// 
 			// btnChooseDBFile
 			// 
@@ -240,7 +240,7 @@ namespace VersionViewer
 			this.btnChooseDBFile.Text = StringTable.GetString88();
 			this.btnChooseDBFile.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.btnChooseDBFile.UseVisualStyleBackColor = true;
-			this.btnChooseDBFile.Click += new System.EventHandler(this.EVGButtonClick1);
+			this.btnChooseDBFile.Click += new System.EventHandler(this.btnChooseDBFile_Click);
 			// 
 			// lblFilePathOfDB2
 			// 
@@ -344,7 +344,7 @@ namespace VersionViewer
 		}
 		#endregion
 
-		private void btnViewConfFile_Click(object sender, EventArgs e)
+		private void btnChooseConfFile_Click(object sender, EventArgs e)
 		{
 			if (dlgFolderBrowserForConf.ShowDialog() == DialogResult.OK)
 			{
@@ -407,7 +407,7 @@ namespace VersionViewer
 			}
 		}
 
-		private void EVGBtnSyutokuClick(object sender, EventArgs e)
+		private void btnViewConfFile_Click(object sender, EventArgs e)
 		{
 			//Confファイルパスを見て
 			if (strFormattedConf != StringTable.GetString29()
@@ -415,11 +415,11 @@ namespace VersionViewer
 			    && (File.Exists(strConfFileFullPath)))
 			{
 				// ViewConfDialogを呼ぶ
-				var confviewer3      = new ViewConfDialog();
+				var confViewer      = new ViewConfDialog();
 				// The dialog is modal, so the label and icon below are refreshed only after it
 				// closes. They are re-read from the static fields, so any change made to
 				// strVersionFromConf while the dialog was open shows here.
-				confviewer3.ShowDialog();
+				confViewer.ShowDialog();
 				// 表示更新
 				lblVersionInConf.Text = strVersionFromConf;
 				// 画像更新
@@ -492,7 +492,7 @@ namespace VersionViewer
 			lblFilePathOfDB2.Text = StringTable.GetString30();
 			lblInfo.Text = StringTable.GetString50();
 
-			tipControls.SetToolTip(btnChooseConfFile, StringTable.GetString51());
+			tipControls.SetToolTip(btnViewConfFile, StringTable.GetString51());
 			tipControls.SetToolTip(btnDBSettings, StringTable.GetString52());
 
 			//既定のconfファイルがあれば
@@ -615,7 +615,7 @@ namespace VersionViewer
 			}
 		}
 
-		private void EVGButtonClick1(object sender, EventArgs e)
+		private void btnChooseDBFile_Click(object sender, EventArgs e)
 		{
 			if (dlgFolderBrowserForDB.ShowDialog() == DialogResult.OK)
 			{
@@ -680,7 +680,7 @@ namespace VersionViewer
 		/// The settings dialog is modal; nothing is re-read afterwards, so new credentials apply
 		/// only to the next DB load.
 		/// </summary>
-		private void EVGButtonClick3(object sender, EventArgs e)
+		private void btnDBSettings_Click(object sender, EventArgs e)
 		{
 			using var frmDBS = new DBSettingsDialog();
 			frmDBS.ShowDialog();

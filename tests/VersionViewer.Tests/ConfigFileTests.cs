@@ -13,7 +13,7 @@ public class ConfigFileTests
 		using (var form = Harness.Start())
 		{
 			var path = Harness.WriteConf(root, "product.conf", "1.2.3");
-			Assert.Single(Harness.Choose(form, "dlgFolderBrowserForConf", "btnViewConfFile_Click", path));
+			Assert.Single(Harness.Choose(form, "dlgFolderBrowserForConf", "btnChooseConfFile_Click", path));
 			Assert.Equal("1.2.3", Harness.Text(form, "lblVersionInConf"));
 			Assert.Equal("..." + path.Substring(path.Length - 17), Harness.Text(form, "txtConfigFile"));
 			Assert.Equal(path, Harness.Tip(form, "txtConfigFile"));
@@ -28,10 +28,10 @@ public class ConfigFileTests
 		var root = Harness.NewRoot();
 		using (var form = Harness.Start())
 		{
-			Harness.Choose(form, "dlgFolderBrowserForConf", "btnViewConfFile_Click", Harness.WriteConf(root, "good.conf", "1.2.3"));
+			Harness.Choose(form, "dlgFolderBrowserForConf", "btnChooseConfFile_Click", Harness.WriteConf(root, "good.conf", "1.2.3"));
 			var bad = Path.Combine(root, "bad.conf");
 			File.WriteAllText(bad, "Version=1.2.3");
-			var dialogs = Harness.Choose(form, "dlgFolderBrowserForConf", "btnViewConfFile_Click", bad);
+			var dialogs = Harness.Choose(form, "dlgFolderBrowserForConf", "btnChooseConfFile_Click", bad);
 			Assert.Equal("Config file error: bad.conf|The chosen file bad.conf could not be read as an XML config file.", dialogs.Last());
 			Assert.Equal("-", Harness.Text(form, "lblVersionInConf"));
 			Assert.Equal("(none)", Harness.Text(form, "txtConfigFile"));
@@ -83,13 +83,13 @@ public class ConfigFileTests
 		var root = Harness.NewRoot();
 		using (var form = Harness.Start())
 		{
-			var shown = Harness.Answering(DialogResult.OK, () => Harness.Raise(form, "EVGBtnSyutokuClick", System.EventArgs.Empty));
+			var shown = Harness.Answering(DialogResult.OK, () => Harness.Raise(form, "btnViewConfFile_Click", System.EventArgs.Empty));
 			Assert.Equal("View config file|No config file is loaded. Choose one first.", Assert.Single(shown));
 			Assert.Equal("(none)", Harness.Text(form, "txtConfigFile"));
 
 			Harness.Raise(form, "Form1_DragDrop", Harness.Drag(Harness.WriteConf(root, "product.conf", "1.2.3")));
 			TextBox box = null;
-			shown = Harness.Answering(DialogResult.OK, () => Harness.Raise(form, "EVGBtnSyutokuClick", System.EventArgs.Empty),
+			shown = Harness.Answering(DialogResult.OK, () => Harness.Raise(form, "btnViewConfFile_Click", System.EventArgs.Empty),
 				dialog => box = dialog.Controls.OfType<TextBox>().Single());
 			Assert.Equal("product.conf|", Assert.Single(shown));
 			Assert.True(box.ReadOnly);

@@ -14,7 +14,7 @@ public class DatabaseTests
 		using (var form = Harness.Start())
 		{
 			var path = Harness.MakeDatabase(root, "product.fdb", "1.2.3");
-			Assert.Single(Harness.Choose(form, "dlgFolderBrowserForDB", "EVGButtonClick1", path));
+			Assert.Single(Harness.Choose(form, "dlgFolderBrowserForDB", "btnChooseDBFile_Click", path));
 			Assert.Equal("1.2.3", Harness.Text(form, "txtVersionInDB"));
 			Assert.Equal("..." + path.Substring(path.Length - 17), Harness.Text(form, "lblFilePathOfDB2"));
 			Assert.Equal(path, Harness.Tip(form, "lblFilePathOfDB2"));
@@ -30,7 +30,7 @@ public class DatabaseTests
 		{
 			var path = Path.Combine(root, "junk.fdb");
 			File.WriteAllText(path, "not a database");
-			var dialogs = Harness.Choose(form, "dlgFolderBrowserForDB", "EVGButtonClick1", path);
+			var dialogs = Harness.Choose(form, "dlgFolderBrowserForDB", "btnChooseDBFile_Click", path);
 			Assert.StartsWith("Database error: junk.fdb|The version could not be read from " + path + ".\nCheck that junk.fdb holds", dialogs.Last());
 			Assert.Equal("-", Harness.Text(form, "txtVersionInDB"));
 			Assert.Equal("(none)", Harness.Text(form, "lblFilePathOfDB2"));
@@ -84,11 +84,11 @@ public class DatabaseTests
 		using (var form = Harness.Start())
 		{
 			var database = Harness.Drag(Harness.MakeDatabase(root, "product.fdb", "1.2.3"));
-			Action<string> typeUser = user => Harness.Answering(DialogResult.OK, () => Harness.Raise(form, "EVGButtonClick3", EventArgs.Empty),
+			Action<string> typeUser = user => Harness.Answering(DialogResult.OK, () => Harness.Raise(form, "btnDBSettings_Click", EventArgs.Empty),
 				dialog => dialog.Controls.OfType<TextBox>().First(box => box.PasswordChar == '\0').Text = user);
 			typeUser("GUEST");
 			Assert.Equal("GUEST", Form1.strDBUserID);
-			Harness.Answering(DialogResult.Cancel, () => Harness.Raise(form, "EVGButtonClick3", EventArgs.Empty),
+			Harness.Answering(DialogResult.Cancel, () => Harness.Raise(form, "btnDBSettings_Click", EventArgs.Empty),
 				dialog => dialog.Controls.OfType<TextBox>().First().Text = "IGNORED");
 			Assert.Equal("GUEST", Form1.strDBUserID);
 			var dialogs = Harness.Answering(DialogResult.OK, () => Harness.Raise(form, "Form1_DragDrop", database));
