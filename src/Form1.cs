@@ -12,16 +12,16 @@ namespace VersionViewer
 	public class Form1 : Form
 	{
 		private System.ComponentModel.IContainer components = null;
-		private System.Windows.Forms.GroupBox gbConfInfo;
+		private System.Windows.Forms.GroupBox gbDescription;
 		private System.Windows.Forms.Label lblFilePathOfConf;
 		private System.Windows.Forms.Label lblDescription;
-		private System.Windows.Forms.GroupBox gbDBInfo;
+		private System.Windows.Forms.GroupBox gbConfFile;
 		private System.Windows.Forms.Label txtConfigFile;
 		private System.Windows.Forms.Label txtVersionInConf;
 		private System.Windows.Forms.Label lblVersionInConf;
 		private System.Windows.Forms.Button btnViewConfFile;
 		private System.Windows.Forms.Button btnChooseConfFile;
-		private System.Windows.Forms.GroupBox gbControl;
+		private System.Windows.Forms.GroupBox gbDBFile;
 		private System.Windows.Forms.Button btnDBSettings;
 		private System.Windows.Forms.Button btnChooseDBFile;
 		private System.Windows.Forms.Label lblFilePathOfDB2;
@@ -79,17 +79,17 @@ namespace VersionViewer
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
-			this.gbConfInfo = new System.Windows.Forms.GroupBox();
+			this.gbDescription = new System.Windows.Forms.GroupBox();
 			this.picReplaceVersionIcon = new System.Windows.Forms.PictureBox();
 			this.lblDescription = new System.Windows.Forms.Label();
 			this.lblFilePathOfConf = new System.Windows.Forms.Label();
-			this.gbDBInfo = new System.Windows.Forms.GroupBox();
+			this.gbConfFile = new System.Windows.Forms.GroupBox();
 			this.btnViewConfFile = new System.Windows.Forms.Button();
 			this.btnChooseConfFile = new System.Windows.Forms.Button();
 			this.txtConfigFile = new System.Windows.Forms.Label();
 			this.txtVersionInConf = new System.Windows.Forms.Label();
 			this.lblVersionInConf = new System.Windows.Forms.Label();
-			this.gbControl = new System.Windows.Forms.GroupBox();
+			this.gbDBFile = new System.Windows.Forms.GroupBox();
 			this.btnDBSettings = new System.Windows.Forms.Button();
 			this.btnChooseDBFile = new System.Windows.Forms.Button();
 			this.lblFilePathOfDB2 = new System.Windows.Forms.Label();
@@ -101,24 +101,24 @@ namespace VersionViewer
 			this.dlgFolderBrowserForDB = new System.Windows.Forms.OpenFileDialog();
 			this.tipControls = new System.Windows.Forms.ToolTip(this.components);
 			this.picCompResults = new System.Windows.Forms.PictureBox();
-			this.gbConfInfo.SuspendLayout();
+			this.gbDescription.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.picReplaceVersionIcon)).BeginInit();
-			this.gbDBInfo.SuspendLayout();
-			this.gbControl.SuspendLayout();
+			this.gbConfFile.SuspendLayout();
+			this.gbDBFile.SuspendLayout();
 			this.stsInfo.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.picCompResults)).BeginInit();
 			this.SuspendLayout();
 			// 
-			// gbConfInfo
+			// gbDescription
 			// 
-			this.gbConfInfo.Controls.Add(this.picReplaceVersionIcon);
-			this.gbConfInfo.Controls.Add(this.lblDescription);
-			this.gbConfInfo.Controls.Add(this.lblFilePathOfConf);
-			this.gbConfInfo.Location = new System.Drawing.Point(8, 0);
-			this.gbConfInfo.Name = StringTable.GetString7();
-			this.gbConfInfo.Size = new System.Drawing.Size(468, 100);
-			this.gbConfInfo.TabIndex = 0;
-			this.gbConfInfo.TabStop = false;
+			this.gbDescription.Controls.Add(this.picReplaceVersionIcon);
+			this.gbDescription.Controls.Add(this.lblDescription);
+			this.gbDescription.Controls.Add(this.lblFilePathOfConf);
+			this.gbDescription.Location = new System.Drawing.Point(8, 0);
+			this.gbDescription.Name = StringTable.GetString7();
+			this.gbDescription.Size = new System.Drawing.Size(468, 100);
+			this.gbDescription.TabIndex = 0;
+			this.gbDescription.TabStop = false;
 			// 
 			// picReplaceVersionIcon
 			// 
@@ -147,19 +147,19 @@ namespace VersionViewer
 			this.lblFilePathOfConf.Text = StringTable.GetString83();
 			this.lblFilePathOfConf.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// gbDBInfo
+			// gbConfFile
 			// 
-			this.gbDBInfo.Controls.Add(this.btnViewConfFile);
-			this.gbDBInfo.Controls.Add(this.btnChooseConfFile);
-			this.gbDBInfo.Controls.Add(this.txtConfigFile);
-			this.gbDBInfo.Controls.Add(this.txtVersionInConf);
-			this.gbDBInfo.Controls.Add(this.lblVersionInConf);
-			this.gbDBInfo.Location = new System.Drawing.Point(8, 104);
-			this.gbDBInfo.Name = StringTable.GetString84();
-			this.gbDBInfo.Size = new System.Drawing.Size(216, 92);
-			this.gbDBInfo.TabIndex = 1;
-			this.gbDBInfo.TabStop = false;
-			this.gbDBInfo.Text = StringTable.GetString85();
+			this.gbConfFile.Controls.Add(this.btnViewConfFile);
+			this.gbConfFile.Controls.Add(this.btnChooseConfFile);
+			this.gbConfFile.Controls.Add(this.txtConfigFile);
+			this.gbConfFile.Controls.Add(this.txtVersionInConf);
+			this.gbConfFile.Controls.Add(this.lblVersionInConf);
+			this.gbConfFile.Location = new System.Drawing.Point(8, 104);
+			this.gbConfFile.Name = StringTable.GetString84();
+			this.gbConfFile.Size = new System.Drawing.Size(216, 92);
+			this.gbConfFile.TabIndex = 1;
+			this.gbConfFile.TabStop = false;
+			this.gbConfFile.Text = StringTable.GetString85();
 			// 
 			// btnViewConfFile
 			// 
@@ -207,19 +207,19 @@ namespace VersionViewer
 			this.lblVersionInConf.Text = StringTable.GetString28();
 			this.lblVersionInConf.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// gbControl
+			// gbDBFile
 			// 
-			this.gbControl.Controls.Add(this.btnDBSettings);
-			this.gbControl.Controls.Add(this.btnChooseDBFile);
-			this.gbControl.Controls.Add(this.lblFilePathOfDB2);
-			this.gbControl.Controls.Add(this.lblFilePathOfDB);
-			this.gbControl.Controls.Add(this.txtVersionInDB);
-			this.gbControl.Location = new System.Drawing.Point(260, 104);
-			this.gbControl.Name = StringTable.GetString93();
-			this.gbControl.Size = new System.Drawing.Size(216, 92);
-			this.gbControl.TabIndex = 7;
-			this.gbControl.TabStop = false;
-			this.gbControl.Text = StringTable.GetString94();
+			this.gbDBFile.Controls.Add(this.btnDBSettings);
+			this.gbDBFile.Controls.Add(this.btnChooseDBFile);
+			this.gbDBFile.Controls.Add(this.lblFilePathOfDB2);
+			this.gbDBFile.Controls.Add(this.lblFilePathOfDB);
+			this.gbDBFile.Controls.Add(this.txtVersionInDB);
+			this.gbDBFile.Location = new System.Drawing.Point(260, 104);
+			this.gbDBFile.Name = StringTable.GetString93();
+			this.gbDBFile.Size = new System.Drawing.Size(216, 92);
+			this.gbDBFile.TabIndex = 7;
+			this.gbDBFile.TabStop = false;
+			this.gbDBFile.Text = StringTable.GetString94();
 			// 
 			// btnDBSettings
 			// 
@@ -318,9 +318,9 @@ namespace VersionViewer
 			this.ClientSize = new System.Drawing.Size(484, 225);
 			this.Controls.Add(this.stsInfo);
 			this.Controls.Add(this.picCompResults);
-			this.Controls.Add(this.gbControl);
-			this.Controls.Add(this.gbDBInfo);
-			this.Controls.Add(this.gbConfInfo);
+			this.Controls.Add(this.gbDBFile);
+			this.Controls.Add(this.gbConfFile);
+			this.Controls.Add(this.gbDescription);
 			this.Font = new System.Drawing.Font(StringTable.GetString19(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.GetString20())));
@@ -331,10 +331,10 @@ namespace VersionViewer
 			this.Load += new System.EventHandler(this.Form1_Load);
 			this.DragDrop += new System.Windows.Forms.DragEventHandler(this.Form1_DragDrop);
 			this.DragEnter += new System.Windows.Forms.DragEventHandler(this.Form1_DragEnter);
-			this.gbConfInfo.ResumeLayout(false);
+			this.gbDescription.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.picReplaceVersionIcon)).EndInit();
-			this.gbDBInfo.ResumeLayout(false);
-			this.gbControl.ResumeLayout(false);
+			this.gbConfFile.ResumeLayout(false);
+			this.gbDBFile.ResumeLayout(false);
 			this.stsInfo.ResumeLayout(false);
 			this.stsInfo.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.picCompResults)).EndInit();
