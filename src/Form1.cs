@@ -13,20 +13,20 @@ namespace VersionViewer
 	{
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.GroupBox gbDescription;
-		private System.Windows.Forms.Label lblFilePathOfConf;
+		private System.Windows.Forms.Label lblTitle;
 		private System.Windows.Forms.Label lblDescription;
 		private System.Windows.Forms.GroupBox gbConfFile;
-		private System.Windows.Forms.Label txtConfigFile;
-		private System.Windows.Forms.Label txtVersionInConf;
+		private System.Windows.Forms.Label lblFilePathOfConf;
+		private System.Windows.Forms.Label lblFileCaptionOfConf;
 		private System.Windows.Forms.Label lblVersionInConf;
 		private System.Windows.Forms.Button btnViewConfFile;
 		private System.Windows.Forms.Button btnChooseConfFile;
 		private System.Windows.Forms.GroupBox gbDBFile;
 		private System.Windows.Forms.Button btnDBSettings;
 		private System.Windows.Forms.Button btnChooseDBFile;
-		private System.Windows.Forms.Label lblFilePathOfDB2;
 		private System.Windows.Forms.Label lblFilePathOfDB;
-		private System.Windows.Forms.Label txtVersionInDB;
+		private System.Windows.Forms.Label lblFileCaptionOfDB;
+		private System.Windows.Forms.Label lblVersionInDB;
 		private System.Windows.Forms.StatusStrip stsInfo;
 		private System.Windows.Forms.ToolStripStatusLabel lblInfo;
 		private System.Windows.Forms.OpenFileDialog dlgFolderBrowserForConf;
@@ -82,19 +82,19 @@ namespace VersionViewer
 			this.gbDescription = new System.Windows.Forms.GroupBox();
 			this.picReplaceVersionIcon = new System.Windows.Forms.PictureBox();
 			this.lblDescription = new System.Windows.Forms.Label();
-			this.lblFilePathOfConf = new System.Windows.Forms.Label();
+			this.lblTitle = new System.Windows.Forms.Label();
 			this.gbConfFile = new System.Windows.Forms.GroupBox();
 			this.btnViewConfFile = new System.Windows.Forms.Button();
 			this.btnChooseConfFile = new System.Windows.Forms.Button();
-			this.txtConfigFile = new System.Windows.Forms.Label();
-			this.txtVersionInConf = new System.Windows.Forms.Label();
+			this.lblFilePathOfConf = new System.Windows.Forms.Label();
+			this.lblFileCaptionOfConf = new System.Windows.Forms.Label();
 			this.lblVersionInConf = new System.Windows.Forms.Label();
 			this.gbDBFile = new System.Windows.Forms.GroupBox();
 			this.btnDBSettings = new System.Windows.Forms.Button();
 			this.btnChooseDBFile = new System.Windows.Forms.Button();
-			this.lblFilePathOfDB2 = new System.Windows.Forms.Label();
 			this.lblFilePathOfDB = new System.Windows.Forms.Label();
-			this.txtVersionInDB = new System.Windows.Forms.Label();
+			this.lblFileCaptionOfDB = new System.Windows.Forms.Label();
+			this.lblVersionInDB = new System.Windows.Forms.Label();
 			this.stsInfo = new System.Windows.Forms.StatusStrip();
 			this.lblInfo = new System.Windows.Forms.ToolStripStatusLabel();
 			this.dlgFolderBrowserForConf = new System.Windows.Forms.OpenFileDialog();
@@ -113,7 +113,7 @@ namespace VersionViewer
 			// 
 			this.gbDescription.Controls.Add(this.picReplaceVersionIcon);
 			this.gbDescription.Controls.Add(this.lblDescription);
-			this.gbDescription.Controls.Add(this.lblFilePathOfConf);
+			this.gbDescription.Controls.Add(this.lblTitle);
 			this.gbDescription.Location = new System.Drawing.Point(8, 0);
 			this.gbDescription.Name = StringTable.GetString7();
 			this.gbDescription.Size = new System.Drawing.Size(468, 100);
@@ -138,21 +138,21 @@ namespace VersionViewer
 			this.lblDescription.TabIndex = 1;
 			this.lblDescription.Text = resources.GetString(StringTable.GetString82());
 			// 
-			// lblFilePathOfConf
+			// lblTitle
 			// 
-			this.lblFilePathOfConf.Location = new System.Drawing.Point(4, 16);
-			this.lblFilePathOfConf.Name = StringTable.GetString13();
-			this.lblFilePathOfConf.Size = new System.Drawing.Size(460, 16);
-			this.lblFilePathOfConf.TabIndex = 0;
-			this.lblFilePathOfConf.Text = StringTable.GetString83();
-			this.lblFilePathOfConf.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblTitle.Location = new System.Drawing.Point(4, 16);
+			this.lblTitle.Name = StringTable.GetString13();
+			this.lblTitle.Size = new System.Drawing.Size(460, 16);
+			this.lblTitle.TabIndex = 0;
+			this.lblTitle.Text = StringTable.GetString83();
+			this.lblTitle.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// gbConfFile
 			// 
 			this.gbConfFile.Controls.Add(this.btnViewConfFile);
 			this.gbConfFile.Controls.Add(this.btnChooseConfFile);
-			this.gbConfFile.Controls.Add(this.txtConfigFile);
-			this.gbConfFile.Controls.Add(this.txtVersionInConf);
+			this.gbConfFile.Controls.Add(this.lblFilePathOfConf);
+			this.gbConfFile.Controls.Add(this.lblFileCaptionOfConf);
 			this.gbConfFile.Controls.Add(this.lblVersionInConf);
 			this.gbConfFile.Location = new System.Drawing.Point(8, 104);
 			this.gbConfFile.Name = StringTable.GetString84();
@@ -182,21 +182,21 @@ namespace VersionViewer
 			this.btnChooseConfFile.UseVisualStyleBackColor = true;
 			this.btnChooseConfFile.Click += new System.EventHandler(this.btnChooseConfFile_Click);
 			// 
-			// txtConfigFile
+			// lblFilePathOfConf
 			// 
-			this.txtConfigFile.Location = new System.Drawing.Point(96, 36);
-			this.txtConfigFile.Name = StringTable.GetString89();
-			this.txtConfigFile.Size = new System.Drawing.Size(116, 16);
-			this.txtConfigFile.TabIndex = 4;
-			this.txtConfigFile.Text = StringTable.GetString30();
+			this.lblFilePathOfConf.Location = new System.Drawing.Point(96, 36);
+			this.lblFilePathOfConf.Name = StringTable.GetString89();
+			this.lblFilePathOfConf.Size = new System.Drawing.Size(116, 16);
+			this.lblFilePathOfConf.TabIndex = 4;
+			this.lblFilePathOfConf.Text = StringTable.GetString30();
 			// 
-			// txtVersionInConf
+			// lblFileCaptionOfConf
 			// 
-			this.txtVersionInConf.Location = new System.Drawing.Point(4, 36);
-			this.txtVersionInConf.Name = StringTable.GetString90();
-			this.txtVersionInConf.Size = new System.Drawing.Size(92, 16);
-			this.txtVersionInConf.TabIndex = 3;
-			this.txtVersionInConf.Text = StringTable.GetString91();
+			this.lblFileCaptionOfConf.Location = new System.Drawing.Point(4, 36);
+			this.lblFileCaptionOfConf.Name = StringTable.GetString90();
+			this.lblFileCaptionOfConf.Size = new System.Drawing.Size(92, 16);
+			this.lblFileCaptionOfConf.TabIndex = 3;
+			this.lblFileCaptionOfConf.Text = StringTable.GetString91();
 			// 
 			// lblVersionInConf
 			// 
@@ -211,9 +211,9 @@ namespace VersionViewer
 			// 
 			this.gbDBFile.Controls.Add(this.btnDBSettings);
 			this.gbDBFile.Controls.Add(this.btnChooseDBFile);
-			this.gbDBFile.Controls.Add(this.lblFilePathOfDB2);
 			this.gbDBFile.Controls.Add(this.lblFilePathOfDB);
-			this.gbDBFile.Controls.Add(this.txtVersionInDB);
+			this.gbDBFile.Controls.Add(this.lblFileCaptionOfDB);
+			this.gbDBFile.Controls.Add(this.lblVersionInDB);
 			this.gbDBFile.Location = new System.Drawing.Point(260, 104);
 			this.gbDBFile.Name = StringTable.GetString93();
 			this.gbDBFile.Size = new System.Drawing.Size(216, 92);
@@ -242,30 +242,30 @@ namespace VersionViewer
 			this.btnChooseDBFile.UseVisualStyleBackColor = true;
 			this.btnChooseDBFile.Click += new System.EventHandler(this.btnChooseDBFile_Click);
 			// 
-			// lblFilePathOfDB2
-			// 
-			this.lblFilePathOfDB2.Location = new System.Drawing.Point(96, 36);
-			this.lblFilePathOfDB2.Name = StringTable.GetString97();
-			this.lblFilePathOfDB2.Size = new System.Drawing.Size(116, 16);
-			this.lblFilePathOfDB2.TabIndex = 4;
-			this.lblFilePathOfDB2.Text = StringTable.GetString30();
-			// 
 			// lblFilePathOfDB
 			// 
-			this.lblFilePathOfDB.Location = new System.Drawing.Point(4, 36);
-			this.lblFilePathOfDB.Name = StringTable.GetString98();
-			this.lblFilePathOfDB.Size = new System.Drawing.Size(92, 16);
-			this.lblFilePathOfDB.TabIndex = 3;
-			this.lblFilePathOfDB.Text = StringTable.GetString91();
+			this.lblFilePathOfDB.Location = new System.Drawing.Point(96, 36);
+			this.lblFilePathOfDB.Name = StringTable.GetString97();
+			this.lblFilePathOfDB.Size = new System.Drawing.Size(116, 16);
+			this.lblFilePathOfDB.TabIndex = 4;
+			this.lblFilePathOfDB.Text = StringTable.GetString30();
 			// 
-			// txtVersionInDB
+			// lblFileCaptionOfDB
 			// 
-			this.txtVersionInDB.Location = new System.Drawing.Point(4, 20);
-			this.txtVersionInDB.Name = StringTable.GetString99();
-			this.txtVersionInDB.Size = new System.Drawing.Size(208, 16);
-			this.txtVersionInDB.TabIndex = 2;
-			this.txtVersionInDB.Text = StringTable.GetString28();
-			this.txtVersionInDB.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblFileCaptionOfDB.Location = new System.Drawing.Point(4, 36);
+			this.lblFileCaptionOfDB.Name = StringTable.GetString98();
+			this.lblFileCaptionOfDB.Size = new System.Drawing.Size(92, 16);
+			this.lblFileCaptionOfDB.TabIndex = 3;
+			this.lblFileCaptionOfDB.Text = StringTable.GetString91();
+			// 
+			// lblVersionInDB
+			// 
+			this.lblVersionInDB.Location = new System.Drawing.Point(4, 20);
+			this.lblVersionInDB.Name = StringTable.GetString99();
+			this.lblVersionInDB.Size = new System.Drawing.Size(208, 16);
+			this.lblVersionInDB.TabIndex = 2;
+			this.lblVersionInDB.Text = StringTable.GetString28();
+			this.lblVersionInDB.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// stsInfo
 			// 
@@ -375,7 +375,7 @@ namespace VersionViewer
 
 
 					lblVersionInConf.Text        = strVersionFromConf;
-					txtConfigFile.Text         = ConfigLoader.AbridgeString(strConfFileFullPath, 20);
+					lblFilePathOfConf.Text         = ConfigLoader.AbridgeString(strConfFileFullPath, 20);
 					lblInfo.Text   = StringTable.GetString24() + strConfFileName;
 				}
 				else
@@ -386,7 +386,7 @@ namespace VersionViewer
 					strVersionFromConf      = StringTable.GetString28();
 					lblVersionInConf.Text = strVersionFromConf;
 					strConfFileFullPath            = StringTable.GetString29();
-					txtConfigFile.Text      = StringTable.GetString30();
+					lblFilePathOfConf.Text      = StringTable.GetString30();
 				}
 
 				// A match needs both versions equal and neither one still the placeholder from
@@ -403,7 +403,7 @@ namespace VersionViewer
 					tipControls.SetToolTip(picCompResults, StringTable.GetString32());
 				}
 
-				tipControls.SetToolTip(txtConfigFile, strConfFileFullPath);
+				tipControls.SetToolTip(lblFilePathOfConf, strConfFileFullPath);
 			}
 		}
 
@@ -442,7 +442,7 @@ namespace VersionViewer
 				strVersionFromConf                 = StringTable.GetString28();
 				lblVersionInConf.Text   = strVersionFromConf;
 				strConfFileFullPath     = StringTable.GetString29();
-				txtConfigFile.Text      = StringTable.GetString30();
+				lblFilePathOfConf.Text      = StringTable.GetString30();
 				if (strVersionFromConf == strVersionFromDB && strVersionFromConf != StringTable.GetString28() && strVersionFromDB != StringTable.GetString28())
 				{
 					picCompResults.Image = StatusImages.GetAcceptImage();
@@ -453,7 +453,7 @@ namespace VersionViewer
 					picCompResults.Image = StatusImages.GetCancelImage();
 					tipControls.SetToolTip(picCompResults, StringTable.GetString32());
 				}
-				tipControls.SetToolTip(txtConfigFile, txtConfigFile.Text);
+				tipControls.SetToolTip(lblFilePathOfConf, lblFilePathOfConf.Text);
 			}
 		}
 
@@ -487,9 +487,9 @@ namespace VersionViewer
 			}
 
 			lblVersionInConf.Text = strVersionFromConf;
-			txtConfigFile.Text = StringTable.GetString30();
-			txtVersionInDB.Text = strVersionFromDB;
-			lblFilePathOfDB2.Text = StringTable.GetString30();
+			lblFilePathOfConf.Text = StringTable.GetString30();
+			lblVersionInDB.Text = strVersionFromDB;
+			lblFilePathOfDB.Text = StringTable.GetString30();
 			lblInfo.Text = StringTable.GetString50();
 
 			tipControls.SetToolTip(btnViewConfFile, StringTable.GetString51());
@@ -526,8 +526,8 @@ namespace VersionViewer
 						lblVersionInConf.Text   = strVersionFromConf;
 						// AbridgeString shortens the path to about 20 characters for the narrow
 						// label. The full path stays available in the tooltip.
-						txtConfigFile.Text = ConfigLoader.AbridgeString(strConfFileFullPath, 20);
-						tipControls.SetToolTip(txtConfigFile, strConfFileFullPath);
+						lblFilePathOfConf.Text = ConfigLoader.AbridgeString(strConfFileFullPath, 20);
+						tipControls.SetToolTip(lblFilePathOfConf, strConfFileFullPath);
 						lblInfo.Text    = StringTable.GetString24() + strConfFileName;
 					}
 					else
@@ -536,8 +536,8 @@ namespace VersionViewer
 						strVersionFromConf      = StringTable.GetString28();
 						lblVersionInConf.Text   = strVersionFromConf;
 						strConfFileFullPath     = StringTable.GetString29();
-						txtConfigFile.Text      = StringTable.GetString30();
-						tipControls.SetToolTip(txtConfigFile, txtConfigFile.Text);
+						lblFilePathOfConf.Text      = StringTable.GetString30();
+						tipControls.SetToolTip(lblFilePathOfConf, lblFilePathOfConf.Text);
 						lblInfo.Text            = StringTable.GetString60();
 					}
 				}
@@ -575,9 +575,9 @@ namespace VersionViewer
 						// The raw first column is passed through this regex before it is stored,
 						// so the DB side is compared in the same normalised form the label shows.
 						strVersionFromDB = Regex.Replace(dr[0].ToString(), StringTable.GetString69(), StringTable.GetString70());
-						txtVersionInDB.Text      = strVersionFromDB;
-						lblFilePathOfDB2.Text   = ConfigLoader.AbridgeString(strDBFileFullPath, 20);
-						tipControls.SetToolTip(lblFilePathOfDB2, strDBFileFullPath);
+						lblVersionInDB.Text      = strVersionFromDB;
+						lblFilePathOfDB.Text   = ConfigLoader.AbridgeString(strDBFileFullPath, 20);
+						tipControls.SetToolTip(lblFilePathOfDB, strDBFileFullPath);
 						dr.Close();
 						connection.Close();
 						// ClearPool drops the pooled connection after Close, so the embedded
@@ -592,10 +592,10 @@ namespace VersionViewer
 						FbConnection.ClearAllPools();
 						MessageBox.Show(StringTable.GetString73() + strDBFileFullPath + StringTable.GetString74() + strDBFileName + StringTable.GetString75(), StringTable.GetString76() + strDBFileName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						strVersionFromDB        = StringTable.GetString28();
-						txtVersionInDB.Text     = strVersionFromDB;
-						lblFilePathOfDB2.Text   = StringTable.GetString30();
+						lblVersionInDB.Text     = strVersionFromDB;
+						lblFilePathOfDB.Text   = StringTable.GetString30();
 						strDBFileFullPath       = StringTable.GetString29();
-						tipControls.SetToolTip(lblFilePathOfDB2, lblFilePathOfDB2.Text);
+						tipControls.SetToolTip(lblFilePathOfDB, lblFilePathOfDB.Text);
 						lblInfo.Text            = StringTable.GetString77() + strDBFileName + StringTable.GetString78();
 					}
 				}
@@ -642,9 +642,9 @@ namespace VersionViewer
 					using var  dr         = command.ExecuteReader();
 					dr.Read();
 					strVersionFromDB = Regex.Replace(dr[0].ToString(), StringTable.GetString69(), StringTable.GetString70());
-					txtVersionInDB.Text      = strVersionFromDB;
-					lblFilePathOfDB2.Text   = ConfigLoader.AbridgeString(strDBFileFullPath, 20);
-					tipControls.SetToolTip(lblFilePathOfDB2, strDBFileFullPath);
+					lblVersionInDB.Text      = strVersionFromDB;
+					lblFilePathOfDB.Text   = ConfigLoader.AbridgeString(strDBFileFullPath, 20);
+					tipControls.SetToolTip(lblFilePathOfDB, strDBFileFullPath);
 					dr.Close();
 					connection.Close();
 					// This is the same release step as in Load; keep it after Close.
@@ -656,10 +656,10 @@ namespace VersionViewer
 					FbConnection.ClearAllPools();
 					MessageBox.Show(StringTable.GetString73() + strDBFileFullPath + StringTable.GetString74() + strDBFileName + StringTable.GetString75(), StringTable.GetString76() + strDBFileName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					strVersionFromDB        = StringTable.GetString28();
-					txtVersionInDB.Text     = strVersionFromDB;
-					lblFilePathOfDB2.Text   = StringTable.GetString30();
+					lblVersionInDB.Text     = strVersionFromDB;
+					lblFilePathOfDB.Text   = StringTable.GetString30();
 					strDBFileFullPath       = StringTable.GetString29();
-					tipControls.SetToolTip(lblFilePathOfDB2, lblFilePathOfDB2.Text);
+					tipControls.SetToolTip(lblFilePathOfDB, lblFilePathOfDB.Text);
 					lblInfo.Text            = StringTable.GetString77() + strDBFileName + StringTable.GetString78();
 				}
 
@@ -754,8 +754,8 @@ namespace VersionViewer
 
 						// 表示
 						lblVersionInConf.Text           = strVersionFromConf;
-						txtConfigFile.Text            = ConfigLoader.AbridgeString(strConfFileFullPath, 20);
-						tipControls.SetToolTip(txtConfigFile, strConfFileFullPath);
+						lblFilePathOfConf.Text            = ConfigLoader.AbridgeString(strConfFileFullPath, 20);
+						tipControls.SetToolTip(lblFilePathOfConf, strConfFileFullPath);
 						lblInfo.Text       = StringTable.GetString24() + strConfFileName;
 					}
 					else
@@ -764,8 +764,8 @@ namespace VersionViewer
 						strVersionFromConf      = StringTable.GetString28();
 						lblVersionInConf.Text   = strVersionFromConf;
 						strConfFileFullPath     = StringTable.GetString29();
-						txtConfigFile.Text      = StringTable.GetString30();
-						tipControls.SetToolTip(txtConfigFile, txtConfigFile.Text);
+						lblFilePathOfConf.Text      = StringTable.GetString30();
+						tipControls.SetToolTip(lblFilePathOfConf, lblFilePathOfConf.Text);
 						lblInfo.Text            = StringTable.GetString60();
 					}
 				}
@@ -794,9 +794,9 @@ namespace VersionViewer
 						using var  dr         = command.ExecuteReader();
 						dr.Read();
 						strVersionFromDB = Regex.Replace(dr[0].ToString(), StringTable.GetString69(), StringTable.GetString70());
-						txtVersionInDB.Text      = strVersionFromDB;
-						lblFilePathOfDB2.Text   = ConfigLoader.AbridgeString(strDBFileFullPath, 20);
-						tipControls.SetToolTip(lblFilePathOfDB2, strDBFileFullPath);
+						lblVersionInDB.Text      = strVersionFromDB;
+						lblFilePathOfDB.Text   = ConfigLoader.AbridgeString(strDBFileFullPath, 20);
+						tipControls.SetToolTip(lblFilePathOfDB, strDBFileFullPath);
 						dr.Close();
 						connection.Close();
 						FbConnection.ClearPool(connection);
@@ -807,10 +807,10 @@ namespace VersionViewer
 						FbConnection.ClearAllPools();
 						MessageBox.Show(StringTable.GetString73() + strDBFileFullPath + StringTable.GetString74() + strDBFileName + StringTable.GetString75(), StringTable.GetString76() + strDBFileName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						strVersionFromDB        = StringTable.GetString28();
-						txtVersionInDB.Text     = strVersionFromDB;
-						lblFilePathOfDB2.Text   = StringTable.GetString30();
+						lblVersionInDB.Text     = strVersionFromDB;
+						lblFilePathOfDB.Text   = StringTable.GetString30();
 						strDBFileFullPath       = StringTable.GetString29();
-						tipControls.SetToolTip(lblFilePathOfDB2, lblFilePathOfDB2.Text);
+						tipControls.SetToolTip(lblFilePathOfDB, lblFilePathOfDB.Text);
 						lblInfo.Text            = StringTable.GetString77() + strDBFileName + StringTable.GetString78();
 					}
 				}

@@ -15,8 +15,8 @@ public class ConfigFileTests
 			var path = Harness.WriteConf(root, "product.conf", "1.2.3");
 			Assert.Single(Harness.Choose(form, "dlgFolderBrowserForConf", "btnChooseConfFile_Click", path));
 			Assert.Equal("1.2.3", Harness.Text(form, "lblVersionInConf"));
-			Assert.Equal("..." + path.Substring(path.Length - 17), Harness.Text(form, "txtConfigFile"));
-			Assert.Equal(path, Harness.Tip(form, "txtConfigFile"));
+			Assert.Equal("..." + path.Substring(path.Length - 17), Harness.Text(form, "lblFilePathOfConf"));
+			Assert.Equal(path, Harness.Tip(form, "lblFilePathOfConf"));
 			Assert.Equal("Config file loaded: product.conf", Harness.Get<ToolStripStatusLabel>(form, "lblInfo").Text);
 			Harness.AssertMark(form, false);
 		}
@@ -34,7 +34,7 @@ public class ConfigFileTests
 			var dialogs = Harness.Choose(form, "dlgFolderBrowserForConf", "btnChooseConfFile_Click", bad);
 			Assert.Equal("Config file error: bad.conf|The chosen file bad.conf could not be read as an XML config file.", dialogs.Last());
 			Assert.Equal("-", Harness.Text(form, "lblVersionInConf"));
-			Assert.Equal("(none)", Harness.Text(form, "txtConfigFile"));
+			Assert.Equal("(none)", Harness.Text(form, "lblFilePathOfConf"));
 		}
 	}
 
@@ -56,7 +56,7 @@ public class ConfigFileTests
 			Assert.Equal(DragDropEffects.Copy, drop.Effect);
 			Harness.Raise(form, "Form1_DragDrop", drop);
 			Assert.Equal("1.2.3", Harness.Text(form, "lblVersionInConf"));
-			Assert.Equal(path, Harness.Tip(form, "txtConfigFile"));
+			Assert.Equal(path, Harness.Tip(form, "lblFilePathOfConf"));
 			Assert.Equal("Config file loaded: product.conf", Harness.Get<ToolStripStatusLabel>(form, "lblInfo").Text);
 		}
 	}
@@ -85,7 +85,7 @@ public class ConfigFileTests
 		{
 			var shown = Harness.Answering(DialogResult.OK, () => Harness.Raise(form, "btnViewConfFile_Click", System.EventArgs.Empty));
 			Assert.Equal("View config file|No config file is loaded. Choose one first.", Assert.Single(shown));
-			Assert.Equal("(none)", Harness.Text(form, "txtConfigFile"));
+			Assert.Equal("(none)", Harness.Text(form, "lblFilePathOfConf"));
 
 			Harness.Raise(form, "Form1_DragDrop", Harness.Drag(Harness.WriteConf(root, "product.conf", "1.2.3")));
 			TextBox box = null;

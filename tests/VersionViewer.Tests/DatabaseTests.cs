@@ -15,9 +15,9 @@ public class DatabaseTests
 		{
 			var path = Harness.MakeDatabase(root, "product.fdb", "1.2.3");
 			Assert.Single(Harness.Choose(form, "dlgFolderBrowserForDB", "btnChooseDBFile_Click", path));
-			Assert.Equal("1.2.3", Harness.Text(form, "txtVersionInDB"));
-			Assert.Equal("..." + path.Substring(path.Length - 17), Harness.Text(form, "lblFilePathOfDB2"));
-			Assert.Equal(path, Harness.Tip(form, "lblFilePathOfDB2"));
+			Assert.Equal("1.2.3", Harness.Text(form, "lblVersionInDB"));
+			Assert.Equal("..." + path.Substring(path.Length - 17), Harness.Text(form, "lblFilePathOfDB"));
+			Assert.Equal(path, Harness.Tip(form, "lblFilePathOfDB"));
 			Assert.Equal("Database loaded: product.fdb.", Harness.Get<ToolStripStatusLabel>(form, "lblInfo").Text);
 		}
 	}
@@ -32,8 +32,8 @@ public class DatabaseTests
 			File.WriteAllText(path, "not a database");
 			var dialogs = Harness.Choose(form, "dlgFolderBrowserForDB", "btnChooseDBFile_Click", path);
 			Assert.StartsWith("Database error: junk.fdb|The version could not be read from " + path + ".\nCheck that junk.fdb holds", dialogs.Last());
-			Assert.Equal("-", Harness.Text(form, "txtVersionInDB"));
-			Assert.Equal("(none)", Harness.Text(form, "lblFilePathOfDB2"));
+			Assert.Equal("-", Harness.Text(form, "lblVersionInDB"));
+			Assert.Equal("(none)", Harness.Text(form, "lblFilePathOfDB"));
 			Assert.Equal("Database junk.fdb is not loaded.", Harness.Get<ToolStripStatusLabel>(form, "lblInfo").Text);
 		}
 	}
@@ -49,8 +49,8 @@ public class DatabaseTests
 			Harness.Raise(form, "Form1_DragEnter", drop);
 			Assert.Equal(DragDropEffects.Copy, drop.Effect);
 			Harness.Raise(form, "Form1_DragDrop", drop);
-			Assert.Equal("1.2.3", Harness.Text(form, "txtVersionInDB"));
-			Assert.Equal(database, Harness.Tip(form, "lblFilePathOfDB2"));
+			Assert.Equal("1.2.3", Harness.Text(form, "lblVersionInDB"));
+			Assert.Equal(database, Harness.Tip(form, "lblFilePathOfDB"));
 			Harness.AssertMark(form, false);
 
 			Harness.Raise(form, "Form1_DragDrop", Harness.Drag(Harness.WriteConf(root, "same.conf", "1.2.3")));
@@ -71,8 +71,8 @@ public class DatabaseTests
 		using (form)
 		{
 			Assert.Equal("Default database: system.fdb|Found " + root + "/system.fdb. Load this database?", dialogs.Last());
-			Assert.Equal("3.1", Harness.Text(form, "txtVersionInDB"));
-			Assert.Equal(root + "/system.fdb", Harness.Tip(form, "lblFilePathOfDB2"));
+			Assert.Equal("3.1", Harness.Text(form, "lblVersionInDB"));
+			Assert.Equal(root + "/system.fdb", Harness.Tip(form, "lblFilePathOfDB"));
 			Harness.AssertMark(form, true);
 		}
 	}
@@ -93,11 +93,11 @@ public class DatabaseTests
 			Assert.Equal("GUEST", Form1.strDBUserID);
 			var dialogs = Harness.Answering(DialogResult.OK, () => Harness.Raise(form, "Form1_DragDrop", database));
 			Assert.StartsWith("Database error: product.fdb|", Assert.Single(dialogs));
-			Assert.Equal("-", Harness.Text(form, "txtVersionInDB"));
+			Assert.Equal("-", Harness.Text(form, "lblVersionInDB"));
 
 			typeUser("SYSDBA");
 			Harness.Raise(form, "Form1_DragDrop", database);
-			Assert.Equal("1.2.3", Harness.Text(form, "txtVersionInDB"));
+			Assert.Equal("1.2.3", Harness.Text(form, "lblVersionInDB"));
 		}
 	}
 }

@@ -18,9 +18,9 @@ public class StartTests
 			Assert.Equal("Version Viewer", form.Text);
 			Assert.StartsWith("Compares the version", Harness.Text(form, "lblDescription"));
 			Assert.Equal("-", Harness.Text(form, "lblVersionInConf"));
-			Assert.Equal("(none)", Harness.Text(form, "txtConfigFile"));
-			Assert.Equal("-", Harness.Text(form, "txtVersionInDB"));
-			Assert.Equal("(none)", Harness.Text(form, "lblFilePathOfDB2"));
+			Assert.Equal("(none)", Harness.Text(form, "lblFilePathOfConf"));
+			Assert.Equal("-", Harness.Text(form, "lblVersionInDB"));
+			Assert.Equal("(none)", Harness.Text(form, "lblFilePathOfDB"));
 			Harness.AssertMark(form, false);
 		}
 	}
