@@ -29,8 +29,8 @@ namespace VersionViewer
 		private System.Windows.Forms.Label lblVersionInDB;
 		private System.Windows.Forms.StatusStrip stsInfo;
 		private System.Windows.Forms.ToolStripStatusLabel lblInfo;
-		private System.Windows.Forms.OpenFileDialog dlgFolderBrowserForConf;
-		private System.Windows.Forms.OpenFileDialog dlgFolderBrowserForDB;
+		private System.Windows.Forms.OpenFileDialog dlgOpenConfFile;
+		private System.Windows.Forms.OpenFileDialog dlgOpenDBFile;
 		private System.Windows.Forms.PictureBox picCompResults;
 		/// <summary>
 		/// These statics hold the whole comparison state and start at sentinel values from the
@@ -97,8 +97,8 @@ namespace VersionViewer
 			this.lblVersionInDB = new System.Windows.Forms.Label();
 			this.stsInfo = new System.Windows.Forms.StatusStrip();
 			this.lblInfo = new System.Windows.Forms.ToolStripStatusLabel();
-			this.dlgFolderBrowserForConf = new System.Windows.Forms.OpenFileDialog();
-			this.dlgFolderBrowserForDB = new System.Windows.Forms.OpenFileDialog();
+			this.dlgOpenConfFile = new System.Windows.Forms.OpenFileDialog();
+			this.dlgOpenDBFile = new System.Windows.Forms.OpenFileDialog();
 			this.tipControls = new System.Windows.Forms.ToolTip(this.components);
 			this.picCompResults = new System.Windows.Forms.PictureBox();
 			this.gbDescription.SuspendLayout();
@@ -287,19 +287,19 @@ namespace VersionViewer
 			this.lblInfo.Spring = true;
 			this.lblInfo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// dlgFolderBrowserForConf
+			// dlgOpenConfFile
 			// 
-			this.dlgFolderBrowserForConf.DefaultExt = StringTable.GetString102();
-			this.dlgFolderBrowserForConf.FileName = StringTable.GetString103();
-			this.dlgFolderBrowserForConf.Filter = StringTable.GetString104();
-			this.dlgFolderBrowserForConf.Title = StringTable.GetString105();
+			this.dlgOpenConfFile.DefaultExt = StringTable.GetString102();
+			this.dlgOpenConfFile.FileName = StringTable.GetString103();
+			this.dlgOpenConfFile.Filter = StringTable.GetString104();
+			this.dlgOpenConfFile.Title = StringTable.GetString105();
 			// 
-			// dlgFolderBrowserForDB
+			// dlgOpenDBFile
 			// 
-			this.dlgFolderBrowserForDB.DefaultExt = StringTable.GetString106();
-			this.dlgFolderBrowserForDB.FileName = StringTable.GetString107();
-			this.dlgFolderBrowserForDB.Filter = StringTable.GetString108();
-			this.dlgFolderBrowserForDB.Title = StringTable.GetString109();
+			this.dlgOpenDBFile.DefaultExt = StringTable.GetString106();
+			this.dlgOpenDBFile.FileName = StringTable.GetString107();
+			this.dlgOpenDBFile.Filter = StringTable.GetString108();
+			this.dlgOpenDBFile.Title = StringTable.GetString109();
 			// 
 			// picCompResults
 			// 
@@ -346,13 +346,13 @@ namespace VersionViewer
 
 		private void btnChooseConfFile_Click(object sender, EventArgs e)
 		{
-			if (dlgFolderBrowserForConf.ShowDialog() == DialogResult.OK)
+			if (dlgOpenConfFile.ShowDialog() == DialogResult.OK)
 			{
 				// ファイルフルパスから、ファイル名だけを取り出して、strConfFileNameに保存する
-				strConfFileFullPath = dlgFolderBrowserForConf.FileName;
+				strConfFileFullPath = dlgOpenConfFile.FileName;
 				// SafeFileName gives only the name part; it is used in messages and status text,
 				// while the full path is used for loading.
-				strConfFileName        = dlgFolderBrowserForConf.SafeFileName;
+				strConfFileName        = dlgOpenConfFile.SafeFileName;
 
 				xmlEncodedConf                 = ConfigLoader.GetConfAsXmlStruct(strConfFileFullPath);
 				if (xmlEncodedConf != null)
@@ -617,12 +617,12 @@ namespace VersionViewer
 
 		private void btnChooseDBFile_Click(object sender, EventArgs e)
 		{
-			if (dlgFolderBrowserForDB.ShowDialog() == DialogResult.OK)
+			if (dlgOpenDBFile.ShowDialog() == DialogResult.OK)
 			{
 				// The path is overwritten before the read is tried. On failure the catch resets it
 				// to the placeholder, while strDBFileName keeps the chosen name for the messages.
-				strDBFileFullPath = dlgFolderBrowserForDB.FileName;
-				strDBFileName     = dlgFolderBrowserForDB.SafeFileName;
+				strDBFileFullPath = dlgOpenDBFile.FileName;
+				strDBFileName     = dlgOpenDBFile.SafeFileName;
 
 				try
 				{

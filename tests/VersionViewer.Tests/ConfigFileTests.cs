@@ -13,7 +13,7 @@ public class ConfigFileTests
 		using (var form = Harness.Start())
 		{
 			var path = Harness.WriteConf(root, "product.conf", "1.2.3");
-			Assert.Single(Harness.Choose(form, "dlgFolderBrowserForConf", "btnChooseConfFile_Click", path));
+			Assert.Single(Harness.Choose(form, "dlgOpenConfFile", "btnChooseConfFile_Click", path));
 			Assert.Equal("1.2.3", Harness.Text(form, "lblVersionInConf"));
 			Assert.Equal("..." + path.Substring(path.Length - 17), Harness.Text(form, "lblFilePathOfConf"));
 			Assert.Equal(path, Harness.Tip(form, "lblFilePathOfConf"));
@@ -28,10 +28,10 @@ public class ConfigFileTests
 		var root = Harness.NewRoot();
 		using (var form = Harness.Start())
 		{
-			Harness.Choose(form, "dlgFolderBrowserForConf", "btnChooseConfFile_Click", Harness.WriteConf(root, "good.conf", "1.2.3"));
+			Harness.Choose(form, "dlgOpenConfFile", "btnChooseConfFile_Click", Harness.WriteConf(root, "good.conf", "1.2.3"));
 			var bad = Path.Combine(root, "bad.conf");
 			File.WriteAllText(bad, "Version=1.2.3");
-			var dialogs = Harness.Choose(form, "dlgFolderBrowserForConf", "btnChooseConfFile_Click", bad);
+			var dialogs = Harness.Choose(form, "dlgOpenConfFile", "btnChooseConfFile_Click", bad);
 			Assert.Equal("Config file error: bad.conf|The chosen file bad.conf could not be read as an XML config file.", dialogs.Last());
 			Assert.Equal("-", Harness.Text(form, "lblVersionInConf"));
 			Assert.Equal("(none)", Harness.Text(form, "lblFilePathOfConf"));

@@ -14,7 +14,7 @@ public class DatabaseTests
 		using (var form = Harness.Start())
 		{
 			var path = Harness.MakeDatabase(root, "product.fdb", "1.2.3");
-			Assert.Single(Harness.Choose(form, "dlgFolderBrowserForDB", "btnChooseDBFile_Click", path));
+			Assert.Single(Harness.Choose(form, "dlgOpenDBFile", "btnChooseDBFile_Click", path));
 			Assert.Equal("1.2.3", Harness.Text(form, "lblVersionInDB"));
 			Assert.Equal("..." + path.Substring(path.Length - 17), Harness.Text(form, "lblFilePathOfDB"));
 			Assert.Equal(path, Harness.Tip(form, "lblFilePathOfDB"));
@@ -30,7 +30,7 @@ public class DatabaseTests
 		{
 			var path = Path.Combine(root, "junk.fdb");
 			File.WriteAllText(path, "not a database");
-			var dialogs = Harness.Choose(form, "dlgFolderBrowserForDB", "btnChooseDBFile_Click", path);
+			var dialogs = Harness.Choose(form, "dlgOpenDBFile", "btnChooseDBFile_Click", path);
 			Assert.StartsWith("Database error: junk.fdb|The version could not be read from " + path + ".\nCheck that junk.fdb holds", dialogs.Last());
 			Assert.Equal("-", Harness.Text(form, "lblVersionInDB"));
 			Assert.Equal("(none)", Harness.Text(form, "lblFilePathOfDB"));
